@@ -4,99 +4,129 @@ using System.Security;
 
 internal partial class Module
 {
+	[DllImport("kernel32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern uint GetTickCount();
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glDisable(uint p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glEnd();
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glVertex3f(float p0, float p1, float p2);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glTexCoord2f(float p0, float p1);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glBegin(uint p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glBindTexture(uint p0, uint p1);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glBlendFunc(uint p0, uint p1);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glEnable(uint p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glColor3f(float p0, float p1, float p2);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glTranslatef(float p0, float p1, float p2);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern int rand();
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern double fabs(double p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int wglUseFontBitmapsA(HDC__* p0, uint p1, uint p2, uint p3);
 
+	[DllImport("gdi32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* SelectObject(HDC__* p0, void* p1);
 
+	[DllImport("gdi32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HFONT__* CreateFontA(int p0, int p1, int p2, int p3, int p4, uint p5, uint p6, uint p7, uint p8, uint p9, uint p10, uint p11, uint p12, sbyte* p13);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int stricmp(sbyte* p0, sbyte* p1);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern uint glGenLists(int p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glDeleteLists(uint p0, int p1);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glPopAttrib();
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint strlen(sbyte* p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void glCallLists(int p0, uint p1, void* p2);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glListBase(uint p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glPushAttrib(uint p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glOrtho(double p0, double p1, double p2, double p3, double p4, double p5);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glLoadIdentity();
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glMatrixMode(uint p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glRasterPos2f(float p0, float p1);
 
+	[DllImport("msvcrt.dll", EntryPoint = "_itoa")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* itoa(int p0, sbyte* p1, int p2);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* strcpy(sbyte* p0, sbyte* p1);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glColor4f(float p0, float p1, float p2, float p3);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glVertex2f(float p0, float p1);
 
@@ -106,6 +136,7 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int strcmp(sbyte* p0, sbyte* p1);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
 
@@ -115,15 +146,19 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern _iobuf* fopen(sbyte* p0, sbyte* p1);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* strcat(sbyte* p0, sbyte* p1);
 
+	[DllImport("music.dll")]
 	[SpecialName, MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern CMusic* MusicCtor(CMusic* p0);
 
+	[DllImport("music.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void MusicDtor(CMusic* p0);
 
+	[DllImport("music.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void MusicInit(CMusic* p0);
 
@@ -136,6 +171,7 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void MusicLoadSample(CMusic* p0, int p1, sbyte* p2, bool p3);
 
+	[DllImport("music.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void MusicPlaySong(CMusic* p0, int p1, int p2);
 
@@ -154,6 +190,7 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void MusicRelease(CMusic* p0);
 
+	[DllImport("glpng.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint pngBind(sbyte* p0, int p1, int p2, pngInfo* p3, int p4, int p5, int p6);
 
@@ -163,135 +200,178 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int fseek(_iobuf* p0, int p1, int p2);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glLineWidth(float p0);
 
+	[DllImport("dinput8.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int DirectInput8Create(HINSTANCE__* p0, uint p1, _GUID* p2, void** p3, IUnknown* p4);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* memset(void* p0, int p1, uint p2);
 
+	[DllImport("msvcrt.dll", EntryPoint = "malloc")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* @new(uint p0);
 
+	[DllImport("msvcrt.dll", EntryPoint = "free")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void delete(void* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void PostQuitMessage(int p0);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int memcmp(void* p0, void* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void NativeInitialize();
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void srand(uint p0);
 
+	[DllImport("gdi32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int SwapBuffers(HDC__* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int DispatchMessageA(tagMSG* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int TranslateMessage(tagMSG* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int PeekMessageA(tagMSG* p0, HWND__* p1, uint p2, uint p3, uint p4);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glHint(uint p0, uint p1);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glDepthFunc(uint p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glClearDepth(double p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glClearColor(float p0, float p1, float p2, float p3);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glShadeModel(uint p0);
 
+	[DllImport("glu32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void gluPerspective(double p0, double p1, double p2, double p3);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glViewport(int p0, int p1, int p2, int p3);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int UnregisterClassA(sbyte* p0, HINSTANCE__* p1);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int DestroyWindow(HWND__* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int ReleaseDC(HWND__* p0, HDC__* p1);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int wglDeleteContext(HGLRC__* p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int wglMakeCurrent(HDC__* p0, HGLRC__* p1);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern int ShowCursor(int p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int ChangeDisplaySettingsA(_devicemodeA* p0, uint p1);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HWND__* SetFocus(HWND__* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int SetForegroundWindow(HWND__* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int ShowWindow(HWND__* p0, int p1);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HGLRC__* wglCreateContext(HDC__* p0);
 
+	[DllImport("gdi32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int SetPixelFormat(HDC__* p0, int p1, tagPIXELFORMATDESCRIPTOR* p2);
 
+	[DllImport("gdi32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int ChoosePixelFormat(HDC__* p0, tagPIXELFORMATDESCRIPTOR* p1);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HDC__* GetDC(HWND__* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HWND__* CreateWindowExA(uint p0, sbyte* p1, sbyte* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int AdjustWindowRectEx(tagRECT* p0, uint p1, int p2, uint p3);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ushort RegisterClassA(tagWNDCLASSA* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HICON__* LoadCursorA(HINSTANCE__* p0, sbyte* p1);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HICON__* LoadIconA(HINSTANCE__* p0, sbyte* p1);
 
+	[DllImport("kernel32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HINSTANCE__* GetModuleHandleA(sbyte* p0);
 
+	[DllImport("user32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int DefWindowProcA(HWND__* p0, uint p1, uint p2, int p3);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glClear(uint p0);
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glPopMatrix();
 
+	[DllImport("opengl32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public static extern void glPushMatrix();
 
@@ -1045,7 +1125,7 @@ internal partial class Module
 	{
 		InputUpdateCursor(self);
 		InputProcessMouse(self);
-		oj(self);
+		InputProcessTyping(self);
 	}
 	/// <summary>
 	/// Adds the relative mouse motion, scaled by the factor at Mouse+8, to the cursor position. Y
