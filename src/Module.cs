@@ -1128,14 +1128,14 @@ internal partial class Module
 		InputProcessTyping(self);
 	}
 	/// <summary>
-	/// Adds the relative mouse motion, scaled by the factor at Mouse+8, to the cursor position. Y
-	/// is subtracted, so the stored Y grows downward, and drawing and picking negate it back.
+	/// Adds the relative mouse motion, scaled by the factor at Mouse+8, to the cursor position.
+	/// DirectInput's lY grows downward, and so does the stored Y; drawing and picking negate it back.
 	/// </summary>
 	public unsafe static void InputUpdateCursor(CInputSystem* self)
 	{
 		InputGetMouseMovement(self, (float*)((byte*)self + 60), (float*)((byte*)self + 64));
 		*(float*)Mouse = *(float*)Mouse + *(float*)((byte*)Mouse + 8) * *(float*)((byte*)self + 60);
-		*(float*)((byte*)Mouse + 4) = *(float*)((byte*)Mouse + 4) - *(float*)((byte*)Mouse + 8) * *(float*)((byte*)self + 64);
+		*(float*)((byte*)Mouse + 4) = *(float*)((byte*)Mouse + 4) + *(float*)((byte*)Mouse + 8) * *(float*)((byte*)self + 64);
 	}
 	/// <summary>
 	/// The left button passes true to lb and the right button passes false. Both click flags are
