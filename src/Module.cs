@@ -1176,10 +1176,12 @@ internal partial class Module
 		if (InputKeyDown(self, 14) && *(byte*)((byte*)self + 68) == 0)
 		{
 			TypingBackspace(Typing);
+			*(sbyte*)((byte*)self + 68) = 1;
 		}
 		if (InputKeyDown(self, 57) && *(byte*)((byte*)self + 68) == 0)
 		{
 			mk(Typing);
+			*(sbyte*)((byte*)self + 68) = 1;
 		}
 		int i = 0;
 		// Scans key codes 0 to 62 only; keys above that range are never offered to the typing
