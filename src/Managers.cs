@@ -12,10 +12,11 @@ internal partial class Module
 	public unsafe static void kl(CFontsMgr* self)
 	{
 		int* heights = stackalloc int[3] { -13, -16, -24 };
+		sbyte* face = CString("Courier New");
 		for (int i = 0; i < 3; i++)
 		{
 			uint @base = glGenLists(96);
-			SelectObject(MainGetHDC(Game), CreateFontA(heights[i], 0, 0, 0, 400, 0u, 0u, 0u, 0u, 4u, 0u, 4u, 0u, CString("Courier New")));
+			SelectObject(MainGetHDC(Game), CreateFontA(heights[i], 0, 0, 0, 400, 0u, 0u, 0u, 0u, 4u, 0u, 4u, 0u, face));
 			wglUseFontBitmapsA(MainGetHDC(Game), 32u, 96u, @base);
 			*(int*)((byte*)self + i * 4) = (int)@base;
 		}
@@ -185,12 +186,10 @@ internal partial class Module
 	}
 	public unsafe static void InputDestroyDevice(void** device)
 	{
-		if (*device != null)
-		{
-			((delegate* unmanaged[Stdcall]<void*, int>)(*(void***)*device)[8])(*device);
-			((delegate* unmanaged[Stdcall]<void*, uint>)(*(void***)*device)[2])(*device);
-			*device = null;
-		}
+		// Unacquire, then Release.
+		InputDeviceCall(*device, 8);
+		InputDeviceCall(*device, 2);
+		*device = null;
 	}
 	public unsafe static int InputDeviceCall(void* device, int slot)
 	{
