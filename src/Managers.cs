@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-// The manager and input functions that Module.cs calls by their two-letter names.
+// The managers' init and drawing, the input devices and the typing functions that Module.cs calls.
 internal partial class Module
 {
 	/// <summary>
@@ -9,7 +9,7 @@ internal partial class Module
 	/// pixels; the 13-pixel font is 6 pixels wide, the 1.26 HUD units a character that the typing
 	/// cursor counts on.
 	/// </summary>
-	public unsafe static void kl(CFontsMgr* self)
+	public unsafe static void FontsMgrInit(CFontsMgr* self)
 	{
 		int* heights = stackalloc int[3] { -13, -16, -24 };
 		sbyte* face = CString("Courier New");
@@ -25,7 +25,7 @@ internal partial class Module
 	/// Loads the textures that the screens draw: background 0, interface 0, 2, 3 and 4, icon 3 and
 	/// tile 0, from the data folder under the folder the program is started from.
 	/// </summary>
-	public unsafe static void ly(CTextureMgr* self)
+	public unsafe static void TextureMgrInit(CTextureMgr* self)
 	{
 		string[] files = { "background0", "interface0", "interface2", "interface3", "interface4", "icon3", "tile0" };
 		int[] offsets = { 56, 316, 324, 328, 332, 368, 76 };
@@ -36,20 +36,20 @@ internal partial class Module
 			*(int*)((byte*)self + offsets[i]) = (int)pngBind(CString("data/" + files[i] + ".png"), 0, -2, &info, 10497, 9729, 9729);
 		}
 	}
-	public unsafe static void jz(CCharacterMgr* self)
+	public unsafe static void CharacterMgrInit(CCharacterMgr* self)
 	{
 	}
-	public unsafe static void ln(CMonstersMgr* self)
+	public unsafe static void MonstersMgrInit(CMonstersMgr* self)
 	{
 	}
-	public unsafe static void jm(CBossMgr* self)
+	public unsafe static void BossMgrInit(CBossMgr* self)
 	{
 	}
 	/// <summary>
 	/// Shows both layers and the grid in its grey tint, empties every tile and makes a left click
 	/// place tile value 1, which draws tile texture 0.
 	/// </summary>
-	public unsafe static void kz(CMapMgr* self)
+	public unsafe static void MapMgrInit(CMapMgr* self)
 	{
 		*(sbyte*)self = 1;
 		*(sbyte*)((byte*)self + 2) = 1;
@@ -62,7 +62,7 @@ internal partial class Module
 	/// Puts the camera over the centre of the 100 by 25 map, far enough back that a 45 degree view
 	/// at 4:3 shows its whole width.
 	/// </summary>
-	public unsafe static void ju(CCameraMgr* self)
+	public unsafe static void CameraMgrInit(CCameraMgr* self)
 	{
 		*(float*)self = 50f;
 		*(float*)((byte*)self + 4) = 12.5f;
@@ -72,7 +72,7 @@ internal partial class Module
 	/// Draws each filled tile of a layer as a blended one-unit quad at its cell, column x and row y.
 	/// Tiles are ints from offset 12, 25 rows of 100 per layer; a value n draws tile texture n - 1.
 	/// </summary>
-	public unsafe static void le(CMapMgr* self, int layer)
+	public unsafe static void MapMgrDrawLayer(CMapMgr* self, int layer)
 	{
 		glEnable(3042u);
 		glBlendFunc(770u, 771u);
@@ -105,7 +105,7 @@ internal partial class Module
 	/// A left click puts the click tile in the layer 0 cell under (x, y) and a right click empties
 	/// it; a point outside the map changes nothing.
 	/// </summary>
-	public unsafe static void lb(CMapMgr* self, float x, float y, [MarshalAs(UnmanagedType.U1)] bool left)
+	public unsafe static void MapMgrClick(CMapMgr* self, float x, float y, [MarshalAs(UnmanagedType.U1)] bool left)
 	{
 		if (x >= 0f && x < 100f && y >= 0f && y < 25f)
 		{
@@ -117,7 +117,7 @@ internal partial class Module
 	/// gravity as its acceleration, the colour scaled by 1000, full alpha and a fade rate that a
 	/// longer LifeSpan slows.
 	/// </summary>
-	public unsafe static void ls(CParticlesMgr* self, int i)
+	public unsafe static void ParticlesMgrResetParticle(CParticlesMgr* self, int i)
 	{
 		float* particle = (float*)((byte*)self + 12 + i * 56);
 		int arc = *(int*)((byte*)self + 560064);
@@ -137,7 +137,7 @@ internal partial class Module
 	/// about one map unit for six pixels of mouse motion.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool np(CInputSystem* self, int hWnd, int hInstance, [MarshalAs(UnmanagedType.U1)] bool exclusive, uint flags)
+	public unsafe static bool InputInit(CInputSystem* self, int hWnd, int hInstance, [MarshalAs(UnmanagedType.U1)] bool exclusive, uint flags)
 	{
 		Guid iid = new Guid("bf798030-483a-4da2-aa99-5d64ed369700");
 		if (DirectInput8Create((HINSTANCE__*)hInstance, 2048u, (_GUID*)&iid, (void**)self, null) < 0)
@@ -199,28 +199,28 @@ internal partial class Module
 	{
 		return device == null ? -1 : ((delegate* unmanaged[Stdcall]<void*, uint, void*, int>)(*(void***)device)[9])(device, size, state);
 	}
-	public unsafe static void ng(CKeyboard* self)
+	public unsafe static void KeyboardDtor(CKeyboard* self)
 	{
 		InputDestroyDevice((void**)((byte*)self + 264));
 	}
-	public unsafe static void nl(CMouse* self)
+	public unsafe static void MouseDtor(CMouse* self)
 	{
 		InputDestroyDevice((void**)((byte*)self + 16));
 	}
-	public unsafe static void nh(CKeyboard* self)
+	public unsafe static void KeyboardAcquire(CKeyboard* self)
 	{
 		KeyboardClear(self);
 		InputDeviceCall(*(void**)((byte*)self + 264), 7);
 	}
-	public unsafe static void nm(CMouse* self)
+	public unsafe static void MouseAcquire(CMouse* self)
 	{
 		InputDeviceCall(*(void**)((byte*)self + 16), 7);
 	}
-	public unsafe static void ni(CKeyboard* self)
+	public unsafe static void KeyboardUnacquire(CKeyboard* self)
 	{
 		InputDeviceCall(*(void**)((byte*)self + 264), 8);
 	}
-	public unsafe static void nn(CMouse* self)
+	public unsafe static void MouseUnacquire(CMouse* self)
 	{
 		InputDeviceCall(*(void**)((byte*)self + 16), 8);
 	}
@@ -228,34 +228,34 @@ internal partial class Module
 	/// Reads the 256 key bytes; when input was lost the keys read as up and the device is acquired
 	/// again.
 	/// </summary>
-	public unsafe static void nj(CKeyboard* self)
+	public unsafe static void KeyboardUpdate(CKeyboard* self)
 	{
 		if (InputGetDeviceState(*(void**)((byte*)self + 264), 256u, (byte*)self + 4) < 0)
 		{
-			nh(self);
+			KeyboardAcquire(self);
 		}
 	}
 	/// <summary>
 	/// Reads DIMOUSESTATE; when input was lost there is no motion and no button, and the device is
 	/// acquired again.
 	/// </summary>
-	public unsafe static void no(CMouse* self)
+	public unsafe static void MouseUpdate(CMouse* self)
 	{
 		if (InputGetDeviceState(*(void**)((byte*)self + 16), 16u, (byte*)self + 24) < 0)
 		{
 			memset((byte*)self + 24, 0, 16u);
-			nm(self);
+			MouseAcquire(self);
 		}
 	}
 	/// <summary>
 	/// Selects menu button n: one selection flag per button at bytes 24 to 31.
 	/// </summary>
-	public unsafe static void pp(CMain* self, int n)
+	public unsafe static void MainSelectButton(CMain* self, int n)
 	{
 		memset((byte*)self + 24, 0, 8u);
 		*(sbyte*)((byte*)self + 24 + n) = 1;
 	}
-	public unsafe static void mg(CTyping* self)
+	public unsafe static void TypingDtor(CTyping* self)
 	{
 	}
 	/// <summary>
@@ -263,7 +263,7 @@ internal partial class Module
 	/// 54) is held, while the text is shorter than the limit at offset 52. True when it appended.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool mh(CTyping* self, int key)
+	public unsafe static bool TypingAddKey(CTyping* self, int key)
 	{
 		const string keys = "  1234567890    qwertyuiop    asdfghjkl     zxcvbnm";
 		int length = TypingGetLength(self);
@@ -279,7 +279,7 @@ internal partial class Module
 		*(sbyte*)((byte*)self + 1 + length) = (sbyte)c;
 		return true;
 	}
-	public unsafe static void mk(CTyping* self)
+	public unsafe static void TypingAddSpace(CTyping* self)
 	{
 		int length = TypingGetLength(self);
 		if (length < *(int*)((byte*)self + 52))

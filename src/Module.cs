@@ -508,7 +508,7 @@ internal partial class Module
 		}
 		if (InputKeyDown(Input, 57) && *(byte*)self == 0)
 		{
-			mk(Typing);
+			TypingAddSpace(Typing);
 		}
 		if (!InputKeyDown(Input, 57))
 		{
@@ -693,7 +693,7 @@ internal partial class Module
 		int i = 0;
 		while (i < *(int*)((byte*)self + 560056))
 		{
-			ls(self, i);
+			ParticlesMgrResetParticle(self, i);
 			i++;
 		}
 		*(sbyte*)((byte*)self + 1) = 1;
@@ -758,7 +758,7 @@ internal partial class Module
 			// so after expiry the system burns out rather than stopping at once.
 			if (*(float*)((byte*)self + 12 + i * 56 + 52) <= 0f && *(byte*)((byte*)self + 1) == 1)
 			{
-				ls(self, i);
+				ParticlesMgrResetParticle(self, i);
 			}
 			i++;
 		}
@@ -1053,7 +1053,7 @@ internal partial class Module
 	/// </summary>
 	public unsafe static void* KeyboardDeletingDtor(CKeyboard* self, uint flags)
 	{
-		ng(self);
+		KeyboardDtor(self);
 		if ((flags & 1u) != 0u)
 		{
 			delete(self);
@@ -1062,7 +1062,7 @@ internal partial class Module
 	}
 	public unsafe static void* MouseDeletingDtor(CMouse* self, uint flags)
 	{
-		nl(self);
+		MouseDtor(self);
 		if ((flags & 1u) != 0u)
 		{
 			delete(self);
@@ -1074,11 +1074,11 @@ internal partial class Module
 	{
 		if (Keyboard != null)
 		{
-			nh(Keyboard);
+			KeyboardAcquire(Keyboard);
 		}
 		if (Mouse != null)
 		{
-			nm(Mouse);
+			MouseAcquire(Mouse);
 		}
 		bool result = true;
 		return result;
@@ -1087,22 +1087,22 @@ internal partial class Module
 	{
 		if (Keyboard != null)
 		{
-			ni(Keyboard);
+			KeyboardUnacquire(Keyboard);
 		}
 		if (Mouse != null)
 		{
-			nn(Mouse);
+			MouseUnacquire(Mouse);
 		}
 	}
 	public unsafe static void InputUpdate(CInputSystem* self)
 	{
 		if (Keyboard != null)
 		{
-			nj(Keyboard);
+			KeyboardUpdate(Keyboard);
 		}
 		if (Mouse != null)
 		{
-			no(Mouse);
+			MouseUpdate(Mouse);
 		}
 	}
 	public unsafe static void InputDrawCursor(CInputSystem* self)
@@ -1138,7 +1138,7 @@ internal partial class Module
 		*(float*)((byte*)Mouse + 4) = *(float*)((byte*)Mouse + 4) + *(float*)((byte*)Mouse + 8) * *(float*)((byte*)self + 64);
 	}
 	/// <summary>
-	/// The left button passes true to lb and the right button passes false. Both click flags are
+	/// The left button passes true to MapMgrClick and the right button passes false. Both click flags are
 	/// cleared on entry and again before returning, so they are set only during this call.
 	/// </summary>
 	public unsafe static void InputProcessMouse(CInputSystem* self)
@@ -1147,12 +1147,12 @@ internal partial class Module
 		*(sbyte*)((byte*)self + 70) = 0;
 		if (InputButtonDown(self, 0))
 		{
-			lb(MapMgr, *(float*)Mouse, -*(float*)((byte*)Mouse + 4), true);
+			MapMgrClick(MapMgr, *(float*)Mouse, -*(float*)((byte*)Mouse + 4), true);
 			*(sbyte*)((byte*)self + 69) = 1;
 		}
 		if (InputButtonDown(self, 1))
 		{
-			lb(MapMgr, *(float*)Mouse, -*(float*)((byte*)Mouse + 4), false);
+			MapMgrClick(MapMgr, *(float*)Mouse, -*(float*)((byte*)Mouse + 4), false);
 			*(sbyte*)((byte*)self + 70) = 1;
 		}
 		InputGetMouseWheel(self);
@@ -1169,7 +1169,7 @@ internal partial class Module
 	/// <summary>
 	/// The latch at offset 68 is shared by backspace, space and the character scan, so only one
 	/// edit is taken until the latch is cleared elsewhere. A character key sets the latch only when
-	/// mh accepts it.
+	/// TypingAddKey accepts it.
 	/// </summary>
 	public unsafe static void InputProcessTyping(CInputSystem* self)
 	{
@@ -1180,7 +1180,7 @@ internal partial class Module
 		}
 		if (InputKeyDown(self, 57) && *(byte*)((byte*)self + 68) == 0)
 		{
-			mk(Typing);
+			TypingAddSpace(Typing);
 			*(sbyte*)((byte*)self + 68) = 1;
 		}
 		int i = 0;
@@ -1188,7 +1188,7 @@ internal partial class Module
 		// buffer.
 		while (i < 63)
 		{
-			if (InputKeyDown(self, (sbyte)i) && *(byte*)((byte*)self + 68) == 0 && mh(Typing, i))
+			if (InputKeyDown(self, (sbyte)i) && *(byte*)((byte*)self + 68) == 0 && TypingAddKey(Typing, i))
 			{
 				*(sbyte*)((byte*)self + 68) = 1;
 			}
@@ -1258,7 +1258,7 @@ internal partial class Module
 	}
 	public unsafe static void* TypingDeletingDtor(CTyping* self, uint flags)
 	{
-		mg(self);
+		TypingDtor(self);
 		if ((flags & 1u) != 0u)
 		{
 			delete(self);
@@ -1341,17 +1341,17 @@ internal partial class Module
 		glDisable(2929u);
 		glDepthFunc(515u);
 		glHint(3152u, 4354u);
-		kl(FontsMgr);
-		ly(TextureMgr);
+		FontsMgrInit(FontsMgr);
+		TextureMgrInit(TextureMgr);
 		MusicInit(Music);
-		jz(CharacterMgr);
-		kz(MapMgr);
-		ln(MonstersMgr);
+		CharacterMgrInit(CharacterMgr);
+		MapMgrInit(MapMgr);
+		MonstersMgrInit(MonstersMgr);
 		WeaponsMgrInit(WeaponsMgr);
-		ju(CameraMgr);
-		jm(BossMgr);
-		np(Input, *(int*)self, *(int*)((byte*)self + 4), false, 3u);
-		pp(self, 7);
+		CameraMgrInit(CameraMgr);
+		BossMgrInit(BossMgr);
+		InputInit(Input, *(int*)self, *(int*)((byte*)self + 4), false, 3u);
+		MainSelectButton(self, 7);
 		MusicPlaySong(Music, -1, 0);
 		int result = 1;
 		return result;
@@ -1482,13 +1482,13 @@ internal partial class Module
 			// Pushing layer 0 slightly back along Z keeps it from overlapping the background quad
 			// at the same depth.
 			glTranslatef(0f, 0f, -0.01f);
-			le(MapMgr, 0);
+			MapMgrDrawLayer(MapMgr, 0);
 			glPopMatrix();
 		}
 		if (*(byte*)((byte*)MapMgr + 2) != 0)
 		{
 			glPushMatrix();
-			le(MapMgr, 1);
+			MapMgrDrawLayer(MapMgr, 1);
 			glPopMatrix();
 		}
 		if (*(byte*)((byte*)MapMgr + 3) != 0)
