@@ -402,18 +402,15 @@ internal partial class Module
 	}
 	public static float fabsf(float _X)
 	{
-		float result = (float)fabs((double)_X);
-		return result;
+		return (float)fabs((double)_X);
 	}
 	public static float abs(float _X)
 	{
-		float result = fabsf(_X);
-		return result;
+		return fabsf(_X);
 	}
 	public static float fabs(float _X)
 	{
-		float result = fabsf(_X);
-		return result;
+		return fabsf(_X);
 	}
 	[SpecialName]
 	public unsafe static CCharacterMgr* CharacterMgrCtor(CCharacterMgr* self)
@@ -475,8 +472,7 @@ internal partial class Module
 	/// </summary>
 	public unsafe static uint FontsMgrGetFont(CFontsMgr* self, int number)
 	{
-		uint result = (uint)(*(int*)((byte*)self + number * 4));
-		return result;
+		return (uint)*(int*)((byte*)self + number * 4);
 	}
 	[SpecialName]
 	public unsafe static CHud* HudCtor(CHud* self)
@@ -567,11 +563,10 @@ internal partial class Module
 	/// </summary>
 	public unsafe static void MapMgrDrawButton(CMapMgr* self, float PosX, float PosY, [MarshalAs(UnmanagedType.U1)] bool isSelected)
 	{
-		bool selected = true;
 		glEnable(3042u);
 		glBlendFunc(770u, 771u);
 		glEnable(3553u);
-		if (isSelected == selected)
+		if (isSelected)
 		{
 			glBindTexture(3553u, TextureMgrGetInterface(TextureMgr, 3));
 		}
@@ -611,36 +606,33 @@ internal partial class Module
 	{
 		float height;
 		float width;
-		checked
+		width = (height = 0f);
+		if (Size == 6)
 		{
-			width = (height = 0f);
-			if (Size == 6)
-			{
-				width = 3.84f;
-				height = 1.5f;
-			}
-			else if (Size == 7)
-			{
-				width = 7.68f;
-				height = 3f;
-			}
-			glEnable(3042u);
-			glBlendFunc(770u, 771u);
-			glEnable(3553u);
-			glBindTexture(3553u, TextureMgrGetInterface(TextureMgr, 4));
-			glBegin(7u);
-			glTexCoord2f(0f, 1f);
-			glVertex3f(0f + PosX, 0f + PosY, 0f);
-			glTexCoord2f(1f, 1f);
-			glVertex3f(width + PosX, 0f + PosY, 0f);
-			glTexCoord2f(1f, 0f);
-			glVertex3f(width + PosX, height + PosY, 0f);
-			glTexCoord2f(0f, 0f);
-			glVertex3f(0f + PosX, height + PosY, 0f);
-			glEnd();
-			glDisable(3553u);
-			glDisable(3042u);
+			width = 3.84f;
+			height = 1.5f;
 		}
+		else if (Size == 7)
+		{
+			width = 7.68f;
+			height = 3f;
+		}
+		glEnable(3042u);
+		glBlendFunc(770u, 771u);
+		glEnable(3553u);
+		glBindTexture(3553u, TextureMgrGetInterface(TextureMgr, 4));
+		glBegin(7u);
+		glTexCoord2f(0f, 1f);
+		glVertex3f(0f + PosX, 0f + PosY, 0f);
+		glTexCoord2f(1f, 1f);
+		glVertex3f(width + PosX, 0f + PosY, 0f);
+		glTexCoord2f(1f, 0f);
+		glVertex3f(width + PosX, height + PosY, 0f);
+		glTexCoord2f(0f, 0f);
+		glVertex3f(0f + PosX, height + PosY, 0f);
+		glEnd();
+		glDisable(3553u);
+		glDisable(3042u);
 	}
 	[SpecialName]
 	public unsafe static CMonstersMgr* MonstersMgrCtor(CMonstersMgr* self)
@@ -711,7 +703,7 @@ internal partial class Module
 		glBlendFunc(770u, 1u);
 		// The effect expires once the elapsed seconds since the start time at offset 8 exceed the
 		// lifetime at offset 4; a lifetime of -1, set by the constructor, means it never expires.
-		if ((float)(double)GetTickCount() * 0.001f - *(float*)((byte*)self + 8) > *(float*)((byte*)self + 4))
+		if (GetTickCount() * 0.001f - *(float*)((byte*)self + 8) > *(float*)((byte*)self + 4))
 		{
 			// Clearing the active flag at offset 1 does not hide live particles; it only stops
 			// dead ones from being respawned further down.
@@ -787,33 +779,27 @@ internal partial class Module
 	}
 	public unsafe static uint TextureMgrGetTexture(CTextureMgr* self, int TextureID)
 	{
-		uint result = (uint)(*(int*)((byte*)self + 16 + TextureID * 4));
-		return result;
+		return (uint)*(int*)((byte*)self + 16 + TextureID * 4);
 	}
 	public unsafe static uint TextureMgrGetBackground(CTextureMgr* self, int TextureID)
 	{
-		uint result = (uint)(*(int*)((byte*)self + 56 + TextureID * 4));
-		return result;
+		return (uint)*(int*)((byte*)self + 56 + TextureID * 4);
 	}
 	public unsafe static uint TextureMgrGetTile(CTextureMgr* self, int TextureID)
 	{
-		uint result = (uint)(*(int*)((byte*)self + 76 + TextureID * 4));
-		return result;
+		return (uint)*(int*)((byte*)self + 76 + TextureID * 4);
 	}
 	public unsafe static uint TextureMgrGetSprite(CTextureMgr* self, int TextureID)
 	{
-		uint result = (uint)(*(int*)((byte*)self + 276 + TextureID * 4));
-		return result;
+		return (uint)*(int*)((byte*)self + 276 + TextureID * 4);
 	}
 	public unsafe static uint TextureMgrGetInterface(CTextureMgr* self, int TextureID)
 	{
-		uint result = (uint)(*(int*)((byte*)self + 316 + TextureID * 4));
-		return result;
+		return (uint)*(int*)((byte*)self + 316 + TextureID * 4);
 	}
 	public unsafe static uint TextureMgrGetIcon(CTextureMgr* self, int TextureID)
 	{
-		uint result = (uint)(*(int*)((byte*)self + 356 + TextureID * 4));
-		return result;
+		return (uint)*(int*)((byte*)self + 356 + TextureID * 4);
 	}
 	/// <summary>
 	/// Clears the blink timer, the cursor-visible flag, the first byte and the 50-byte text buffer,
@@ -870,9 +856,9 @@ internal partial class Module
 	{
 		// Toggles cursor visibility whenever more than half a second has passed since the last
 		// toggle, which gives a blink period of one second.
-		if ((float)(double)GetTickCount() * 0.001f - *(float*)((byte*)self + 64) > 0.5f)
+		if (GetTickCount() * 0.001f - *(float*)((byte*)self + 64) > 0.5f)
 		{
-			*(float*)((byte*)self + 64) = (float)(double)GetTickCount() * 0.001f;
+			*(float*)((byte*)self + 64) = GetTickCount() * 0.001f;
 			*(bool*)((byte*)self + 61) = *(byte*)((byte*)self + 61) == 0;
 		}
 		if (*(byte*)((byte*)self + 61) == 1)
@@ -907,8 +893,7 @@ internal partial class Module
 	}
 	public unsafe static int GuidEquals(_GUID* guidOne, _GUID* guidOther)
 	{
-		int result = IsEqualGUID(guidOne, guidOther);
-		return result;
+		return IsEqualGUID(guidOne, guidOther);
 	}
 	public unsafe static void KeyboardClear(CKeyboard* self)
 	{
@@ -920,28 +905,27 @@ internal partial class Module
 	{
 		// Bit 0x80 of a key's state byte is the pressed bit in the 256-byte keyboard state kept at
 		// offset 4.
-		return (byte)((*(byte*)((byte*)self + 4 + key) & 0x80u) != byte.MinValue ? 1u : 0u) != 0;
+		return (*(byte*)((byte*)self + 4 + key) & 0x80) != 0;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static bool KeyboardKeyUp(CKeyboard* self, byte key)
 	{
-		return (byte)((*(byte*)((byte*)self + 4 + key) & 0x80u) == byte.MinValue ? 1u : 0u) != 0;
+		return (*(byte*)((byte*)self + 4 + key) & 0x80) == 0;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static bool MouseButtonDown(CMouse* self, int button)
 	{
 		// Button state bytes start at offset 36 and use the same 0x80 pressed bit as the keyboard.
-		return (byte)((*(byte*)((byte*)self + 36 + button) & 0x80u) != byte.MinValue ? 1u : 0u) != 0;
+		return (*(byte*)((byte*)self + 36 + button) & 0x80) != 0;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static bool MouseButtonUp(CMouse* self, int button)
 	{
-		return (byte)((*(byte*)((byte*)self + 36 + button) & 0x80u) == byte.MinValue ? 1u : 0u) != 0;
+		return (*(byte*)((byte*)self + 36 + button) & 0x80) == 0;
 	}
 	public unsafe static int MouseGetWheel(CMouse* self)
 	{
-		int result = *(int*)((byte*)self + 32);
-		return result;
+		return *(int*)((byte*)self + 32);
 	}
 	public unsafe static void MouseGetMovement(CMouse* self, float* dx, float* dy)
 	{
@@ -975,8 +959,7 @@ internal partial class Module
 		{
 			pressed = 0;
 		}
-		byte state = (byte)pressed;
-		return state != 0;
+		return pressed != 0;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static bool InputButtonUp(CInputSystem* self, int button)
@@ -990,8 +973,7 @@ internal partial class Module
 		{
 			released = 0;
 		}
-		byte state = (byte)released;
-		return state != 0;
+		return released != 0;
 	}
 	public unsafe static void InputGetMouseMovement(CInputSystem* self, float* dx, float* dy)
 	{
@@ -1028,8 +1010,7 @@ internal partial class Module
 		{
 			pressed = 0;
 		}
-		byte state = (byte)pressed;
-		return state != 0;
+		return pressed != 0;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static bool InputKeyUp(CInputSystem* self, sbyte key)
@@ -1044,8 +1025,7 @@ internal partial class Module
 		{
 			released = 0;
 		}
-		byte state = (byte)released;
-		return state != 0;
+		return released != 0;
 	}
 	/// <summary>
 	/// Bit 0 of flags frees the memory after the object is destroyed; without it only the
@@ -1080,8 +1060,7 @@ internal partial class Module
 		{
 			MouseAcquire(Mouse);
 		}
-		bool result = true;
-		return result;
+		return true;
 	}
 	public unsafe static void InputUnacquire(CInputSystem* self)
 	{
@@ -1353,8 +1332,7 @@ internal partial class Module
 		InputInit(Input, *(int*)self, *(int*)((byte*)self + 4), false, 3u);
 		MainSelectButton(self, 7);
 		MusicPlaySong(Music, -1, 0);
-		int result = 1;
-		return result;
+		return 1;
 	}
 	/// <summary>
 	/// A height of zero is raised to 1 to avoid dividing by zero in the aspect ratio.
@@ -1369,19 +1347,17 @@ internal partial class Module
 		glMatrixMode(5889u);
 		glLoadIdentity();
 		// A 45 degree field of view with the near plane at 0.1 and the far plane at 100.
-		gluPerspective(45.0, (float)width / (float)height, 0.10000000149011612, 100.0);
+		gluPerspective(45.0, (float)width / (float)height, 0.1f, 100.0);
 		glMatrixMode(5888u);
 		glLoadIdentity();
 	}
 	public unsafe static HDC__* MainGetHDC(CMain* self)
 	{
-		HDC__* result = *(HDC__**)((byte*)self + 52);
-		return result;
+		return *(HDC__**)((byte*)self + 52);
 	}
 	public unsafe static int MainIsActive(CMain* self)
 	{
-		int result = *(int*)((byte*)self + 48);
-		return result;
+		return *(int*)((byte*)self + 48);
 	}
 	public unsafe static void MainSetActive(CMain* self, int truefalse)
 	{
@@ -1389,8 +1365,7 @@ internal partial class Module
 	}
 	public unsafe static int MainIsFullscreen(CMain* self)
 	{
-		int result = *(int*)((byte*)self + 40);
-		return result;
+		return *(int*)((byte*)self + 40);
 	}
 	public unsafe static void MainSetFullscreen(CMain* self, int truefalse)
 	{
@@ -1401,8 +1376,7 @@ internal partial class Module
 	/// </summary>
 	public unsafe static int MainGetKey(CMain* self, uint KeyNumber)
 	{
-		int result = *(int*)((byte*)self + 60 + KeyNumber * 4u);
-		return result;
+		return *(int*)((byte*)self + 60 + KeyNumber * 4u);
 	}
 	public unsafe static void MainSetKey(CMain* self, uint KeyNumber, int truefalse)
 	{
@@ -1418,11 +1392,11 @@ internal partial class Module
 		// GetTickCount is in milliseconds, so multiplying by 0.001 gives seconds; as a float the
 		// fractional part loses precision once the tick count grows large, which coarsens the
 		// one-second check.
-		if ((float)(double)GetTickCount() * 0.001f - *(float*)((byte*)self + 1084) > 1f)
+		if (GetTickCount() * 0.001f - *(float*)((byte*)self + 1084) > 1f)
 		{
 			*(int*)((byte*)self + 8) = *(int*)((byte*)self + 1088);
 			*(int*)((byte*)self + 1088) = 0;
-			*(float*)((byte*)self + 1084) = (float)(double)GetTickCount() * 0.001f;
+			*(float*)((byte*)self + 1084) = GetTickCount() * 0.001f;
 		}
 	}
 	public unsafe static void MainDrawMenu(CMain* self)
