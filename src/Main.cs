@@ -140,7 +140,7 @@ internal partial class Module
 		HINSTANCE__* instance = GetModuleHandleA(null);
 		*(int*)((byte*)Game + 4) = (int)instance;
 		tagWNDCLASSA wc;
-		memset(&wc, 0, 72u);
+		memset(&wc, 0, (uint)sizeof(tagWNDCLASSA));
 		// CS_HREDRAW | CS_VREDRAW | CS_OWNDC, the window procedure, the instance, the default icon
 		// and arrow, the class name.
 		*(uint*)&wc = 35u;
@@ -156,8 +156,8 @@ internal partial class Module
 		if (MainIsFullscreen(Game) != 0)
 		{
 			_devicemodeA mode;
-			memset(&mode, 0, 156u);
-			*(short*)((byte*)&mode + 36) = 156;
+			memset(&mode, 0, (uint)sizeof(_devicemodeA));
+			*(short*)((byte*)&mode + 36) = (short)sizeof(_devicemodeA);
 			*(uint*)((byte*)&mode + 40) = 1835008u;
 			*(int*)((byte*)&mode + 104) = bits;
 			*(int*)((byte*)&mode + 108) = width;
@@ -188,10 +188,10 @@ internal partial class Module
 		HDC__* hDC = GetDC(hWnd);
 		*(HDC__**)((byte*)Game + 52) = hDC;
 		tagPIXELFORMATDESCRIPTOR pfd;
-		memset(&pfd, 0, 40u);
+		memset(&pfd, 0, (uint)sizeof(tagPIXELFORMATDESCRIPTOR));
 		// Version 1, PFD_DRAW_TO_WINDOW | PFD_SUPPORT_OPENGL | PFD_DOUBLEBUFFER, RGBA, the colour bits
 		// and a 16-bit depth buffer.
-		*(short*)&pfd = 40;
+		*(short*)&pfd = (short)sizeof(tagPIXELFORMATDESCRIPTOR);
 		*(short*)((byte*)&pfd + 2) = 1;
 		*(uint*)((byte*)&pfd + 4) = 37u;
 		*((byte*)&pfd + 9) = (byte)bits;
